@@ -1,0 +1,111 @@
+using UnityEngine;
+
+/// <summary>
+/// Same page flow as Answer27, with a Milk cup, Ichigo liquid and an Ichigo topping.
+/// </summary>
+public class Answer29 : AnswerBase 
+{
+	private GameObject m_GrpDrinkGlassObj = null;	//ドリンクグラスグループ
+	private bool m_GrpDrinkGlassActiveSelfBK;		//ドリンクグラスグループ表示状態
+	
+	private DispHintItemInfo info;
+	private DrinkInfo drinkInfo;
+	private ItemController ic;
+
+	override protected void BackUpGameObjectState()
+	{
+		m_GrpDrinkGlassObj = GameObject.FindWithTag( "RoomController" ).transform.Find( "GRP_cafe/Grp_drink_glass" ).gameObject;
+		
+		// Records whether the real glass group was showing and hides it while the answer is
+		// displayed; the restore brings back this value.
+		m_GrpDrinkGlassActiveSelfBK = m_GrpDrinkGlassObj.activeSelf;
+		m_GrpDrinkGlassObj.SetActive( false );
+		ic = GameObject.FindWithTag("ItemController").GetComponent<ItemController>();
+	}
+
+	override protected void SetObjectState()
+	{
+		// m_PageNo counts from zero, so case 1 is the first page.
+		int pageNo = m_PageNo + 1;
+
+		switch( pageNo )
+		{
+			case 1:
+				info = new DispHintItemInfo
+				(
+					Const.Item.DRINK_HINT,
+					new Vector3( 0.0474f, -0.0538f, 0.0f ),
+					new Vector3( 0.0f, 0.0f, 0.0f ),
+					new Vector3( 0.7f, 0.7f, 0.7f )
+				);
+				drinkInfo = new DrinkInfo
+				(
+					Const.DrinkType.Milk,	//カップ
+					Const.DrinkType.None,	//リキッド
+					Const.ToppingType.None		//トッピング
+				);
+				ic.DispHintDrink( info, drinkInfo );
+				break;
+			case 2:
+				info = new DispHintItemInfo
+				(
+					Const.Item.DRINK_HINT,
+					new Vector3( 0.0474f, -0.0538f, 0.0f ),
+					new Vector3( 0.0f, 0.0f, 0.0f ),
+					new Vector3( 0.7f, 0.7f, 0.7f )
+				);
+				drinkInfo = new DrinkInfo
+				(
+					Const.DrinkType.Milk,	//カップ
+					Const.DrinkType.Ichigo,	//リキッド
+					Const.ToppingType.None		//トッピング
+				);
+				ic.DispHintDrink( info, drinkInfo );
+				break;
+			// Page 3 places the drink at x 0.0433 rather than 0.0474, and page 4 moves it left to
+			// -0.0421.
+			case 3:
+				info = new DispHintItemInfo
+				(
+					Const.Item.DRINK_HINT,
+					new Vector3( 0.0433f, -0.0538f, 0.0f ),
+					new Vector3( 0.0f, 0.0f, 0.0f ),
+					new Vector3( 0.7f, 0.7f, 0.7f )
+				);
+				drinkInfo = new DrinkInfo
+				(
+					Const.DrinkType.Milk,	//カップ
+					Const.DrinkType.Ichigo,	//リキッド
+					Const.ToppingType.Ichigo		//トッピング
+				);
+				ic.DispHintDrink( info, drinkInfo );
+				break;
+			case 4:
+				info = new DispHintItemInfo
+				(
+					Const.Item.DRINK_HINT,
+					new Vector3( -0.0421f, -0.0538f, 0.0f ),
+					new Vector3( 0.0f, 0.0f, 0.0f ),
+					new Vector3( 0.7f, 0.7f, 0.7f )
+				);
+				drinkInfo = new DrinkInfo
+				(
+					Const.DrinkType.Milk,	//カップ
+					Const.DrinkType.Ichigo,	//リキッド
+					Const.ToppingType.Ichigo		//トッピング
+				);
+				ic.DispHintDrink( info, drinkInfo );
+				break;
+			default:
+				break;
+		}
+	}
+
+	/// <summary>
+	/// Only the glass group is restored; nothing here removes the hint drink.
+	/// </summary>
+	override protected void RestoreGameObject()
+	{
+		m_GrpDrinkGlassObj.SetActive( m_GrpDrinkGlassActiveSelfBK );
+	}
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using DG.Tweening;
+
+/// <summary>
+/// Two hint pages; the second shows the bread dough item.
+/// </summary>
+public class Hint38 : HintBase
+{
+    /// <summary>
+    /// ゲームオブジェクトの初期状態を保存
+    /// </summary>
+	override protected void BackUpGameObjectState()
+	{
+
+	}
+
+
+    /// <summary>
+    /// 指定したページ用にオブジェクトの状態を変更
+    /// </summary>
+    override protected void SetObjectState()
+    {
+		// m_PageNo counts from zero, so this is the second page.
+		switch (m_PageNo + 1)
+		{
+			case 1:	// 1 / 2（ 触るアイテム ）
+				break;
+
+			case 2:	// 2 / 2（ 修正後 ）
+				DispHintItemInfo dispHintItemInfo = new DispHintItemInfo(Const.Item.PAN_KIJI, new Vector3(0.0304f, 0.0055f, 0f), new Vector3(0, 0, 0), new Vector3(0.7f, 0.7f, 0.7f));
+				GameObject.FindWithTag("ItemController").SendMessage("DispHintItem", dispHintItemInfo);
+				break;
+		}
+	}
+
+    // ゲーム進行用に変更したゲームオブジェクトを戻す
+    override protected void RestoreGameObject()
+    {
+
+	}
+}
