@@ -2,6 +2,7 @@
 // scripts the code finds them by. Objects that only need to exist are made blank by the engine
 // stand-in where the code finds them; art is not made.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using PathologicalGames;
 using UnityEngine;
@@ -10,6 +11,22 @@ using UnityEngine.UI;
 public static class Scene
 {
 	static Transform s_Canvas;
+
+	// The screen each puzzle is seen from, by its event number: the hint and answer pages look at
+	// the room from 100, then at the puzzle.
+	static readonly Dictionary<int, int> s_PuzzleScreen = new Dictionary<int, int>
+	{
+		{ 2, 521 }, { 7, 150 }, { 9, 171 }, { 13, 125 }, { 14, 421 }, { 15, 130 }, { 16, 131 }, { 17, 175 },
+		{ 23, 165 }, { 24, 611 }, { 27, 671 }, { 28, 672 }, { 29, 673 }, { 30, 674 }, { 32, 675 }, { 38, 700 },
+		{ 39, 700 }, { 40, 771 }, { 45, 772 }, { 47, 774 }, { 48, 441 }, { 49, 211 }, { 50, 213 }, { 51, 221 },
+		{ 54, 330 }, { 55, 122 }, { 56, 412 }, { 57, 725 }, { 59, 726 }
+	};
+	// Pages beyond two, where a hint or answer script poses a later page.
+	static readonly Dictionary<string, int> s_PageCount = new Dictionary<string, int>
+	{
+		{ "Hint16", 4 }, { "Hint17", 4 }, { "Hint27", 4 }, { "Hint28", 4 }, { "Hint29", 4 }, { "Hint30", 4 },
+		{ "Answer9", 3 }, { "Answer27", 4 }, { "Answer28", 4 }, { "Answer29", 4 }, { "Answer30", 3 }, { "Answer45", 5 }
+	};
 
 	public static void Build()
 	{
@@ -124,6 +141,7 @@ public static class Scene
 		c.m_ZoomMemoBoardPrefab = memo;
 		c.m_ZoomBookBoardPrefab = Prefab("ZoomBookBoard", null, typeof(ZoomBookBoard));
 		c.m_AnswerBoardPrefab = Prefab("AnswerBoard", "AnswerBoard", typeof(AnswerBoard));
+		c.m_HintBoardPrefab = Prefab("HintBoard", "HintBoard", typeof(HintBoard));
 
 		GameObject panel = Make("PanelWall", null, "PanelWall");
 		PanelWall p = panel.AddComponent<PanelWall>();
@@ -226,7 +244,8 @@ public static class Scene
 		bird.AddPrefab(Prefab("flybird_ver1", "Bird", typeof(Bird)));
 	}
 
-	// Dresses a prefab that Resources gives: every screen has a tap area.
+	// Dresses a prefab that Resources gives: every screen has a tap area; hint and answer pages
+	// look at their puzzle, and answers carry a Japanese text.
 	static void PrepareResource(string path, GameObject prefab)
 	{
 		if (path.StartsWith("Screen/"))
@@ -234,6 +253,26 @@ public static class Scene
 			GameObject area = Make("ButtonArea", prefab.transform);
 			area.AddComponent<Image>();
 			area.AddComponent<DebugColorForButton>();
+			return;
+		}
+		int count;
+		int no = int.Parse(prefab.name.TrimStart("HintAnswer".ToCharArray()));
+		int[] pages = new int[s_PageCount.TryGetValue(prefab.name, out count) ? count : 2];
+		for (int i = 0; i < pages.Length; i++)
+		{
+			pages[i] = i == 0 || !s_PuzzleScreen.ContainsKey(no) ? 100 : s_PuzzleScreen[no];
+		}
+		HintBase hint = prefab.GetComponent<HintBase>();
+		AnswerBase answer = prefab.GetComponent<AnswerBase>();
+		if (hint != null)
+		{
+			hint.m_ScreenNo = pages;
+			hint.m_OnAnswer = true;
+		}
+		if (answer != null)
+		{
+			answer.m_ScreenNo = pages;
+			Make("AnswerTextJPN", prefab.transform).AddComponent<AnswerJPN>();
 		}
 	}
 

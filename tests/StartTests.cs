@@ -35,12 +35,13 @@ public class StartTests
 		Near.Equal(new Vector3(-210f, 0f, 0f), ui.m_MusicButtonObj.transform.localPosition);
 		Near.Equal(new Vector3(310f, 0f, 0f), ui.m_HintButtonObj.transform.localPosition);
 
-		Session.Run("UIController DispGamePlay", "wait 1.1", "UIController DispAnswerBoard", "wait 0.1");
+		Session.Run("UIController DispGamePlay", "wait 1.1", "UIController DispHintBoard", "wait 0.1");
 		PanelWall panel = Session.Get<PanelWall>("PanelWall");
 		Near.Equal(new Vector3(-310f, 0f, 0f), panel.m_LeftButtonObj.transform.localPosition);
 		Near.Equal(new Vector3(310f, -165f, 0f), panel.m_UndoButtonObj.transform.localPosition);
-		Transform answer = Session.Tagged("AnswerBoard").transform.GetChild(0);
-		Near.Equal(new Vector3(310f, -378f, 0f), answer.Find("HintRightButton").localPosition);
+		Transform hint = Session.Tagged("HintBoard").transform.GetChild(0);
+		Near.Equal(new Vector3(310f, -378f, 0f), hint.Find("HintRightButton").localPosition);
+		Near.Equal(new Vector3(-310f, -378f, 0f), hint.Find("HintLeftButton").localPosition);
 		Near.Equal(new Vector3(-0.458f, -0.665f, 1f), Session.Get<ItemController>("ItemController").m_ItemSlot[0].transform.localPosition);
 	}
 
