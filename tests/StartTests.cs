@@ -124,20 +124,20 @@ public class StartTests
 	[Fact]
 	public void J28_WhatARunChangesIsThereAtTheNextStart()
 	{
-		Session.Start(null);
-		Session.Run("UIController DispGamePlay", "wait 1.1", "ItemController GetItem 8", "ZoomItemBoard OnCloseButton", "wait 0.3",
-			"ItemController OnItemButton1", "UIController DispZoomMemoBoard");
+		Session.Start(Session.Save(slots: new[] { Const.Item.DRINK }));
+		Session.Run("UIController DispGamePlay", "wait 1.1", "PanelWall OnScreenButton 613", "wait 2.1", "ItemController GetItem 8", "ZoomItemBoard OnCloseButton", "wait 0.3",
+			"ItemController OnItemButton2", "UIController DispZoomMemoBoard");
 		Runner.Finish();
 		string before = Session.Run("state");
-
-		string save = File.ReadAllText(Session.Prefs);
-		Session.Start(save);
-		Assert.Equal(Const.ItemInfo.SELECT_ITEM, ApplicationController.itemInfo[Const.Item.KEY1]);
-		Assert.Equal(Const.EventInfo.ON, ApplicationController.eventInfo[Const.Event.SHIKAKE10]);
-		string after = Session.Run("UIController DispGamePlay", "state");
-		Assert.Contains("slots KEY1 get | empty", after);
 		Assert.Contains("events 10", before);
+		Assert.Contains("drink Milk + None", before);
+
+		Session.Start(File.ReadAllText(Session.Prefs));
+		Assert.Equal(Const.ItemInfo.SELECT_ITEM, ApplicationController.itemInfo[Const.Item.KEY1]);
+		string after = Session.Run("UIController DispGamePlay", "state");
+		Assert.Contains("slots DRINK get | KEY1 get | empty", after);
 		Assert.Contains("events 10", after);
+		Assert.Contains("drink Milk + None", after);
 	}
 
 	[Theory]
