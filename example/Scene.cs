@@ -83,6 +83,7 @@ public static class Scene
 		GameObject menu = Make("Menu", buttonGroup.transform);
 		GameObject moveButtons = Make("MoveButton", buttonGroup.transform);
 		GameObject itemUI = Make("Item", buttonGroup.transform);
+		Make("UseItemSampleButton", gameUI.transform).AddComponent<UseItemSample>();
 		GameObject lockImage = Make("LockImage", gameUI.transform);
 		lockImage.AddComponent<Image>();
 		lockImage.AddComponent<LockImageObj>().m_LockImage = lockImage.GetComponent<Image>();

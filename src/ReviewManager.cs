@@ -31,7 +31,10 @@ public class ReviewManager : SingletonMonoBehaviour<ReviewManager>
 	
 	/// <summary>
 	/// AppStoreのレビューダイアログを表示する
+	/// In-app review is never available here, so the game's store page opens instead.
 	/// </summary>
 	public void RequestReview () {
+		// Google Playのアプリページ
+		Application.OpenURL("https://play.google.com/store/apps/details?id=" + _androidID);
     }
 }

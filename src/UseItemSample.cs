@@ -15,7 +15,7 @@ public class UseItemSample : MonoBehaviour
 			return;
 		}
 		//使用後削除するアイテムを決め打ち
-		GameObject.FindWithTag("GameController")
+		GameObject.FindWithTag("ItemController")
 			.SendMessage("DeleteItem", Const.Item.CARD_KEY);
 	}
 }
