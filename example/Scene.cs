@@ -254,6 +254,13 @@ public static class Scene
 			GameObject area = Make("ButtonArea", prefab.transform);
 			area.AddComponent<Image>();
 			area.AddComponent<DebugColorForButton>();
+			// The escape's white flash is a hidden image that Screen350 shows and fades in.
+			Screen350 escape = prefab.GetComponent<Screen350>();
+			if (escape != null)
+			{
+				escape.m_FlashImageObj.AddComponent<Image>();
+				escape.m_FlashImageObj.SetActive(false);
+			}
 			return;
 		}
 		int count;
