@@ -18,7 +18,6 @@ namespace UnityEngine
 		static readonly List<Object> s_PendingDestroy = new List<Object>();
 		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
 		static readonly Dictionary<string, MethodInfo[]> s_Methods = new Dictionary<string, MethodInfo[]>();
-		static int s_Order;
 		static bool s_Loading;
 		static bool s_Cloning;
 		internal static double s_Time;
@@ -41,7 +40,6 @@ namespace UnityEngine
 			s_PendingDestroy.Clear();
 			s_Coroutines.Clear();
 			s_Errors.Clear();
-			s_Order = 0;
 			s_Loading = false;
 			s_Cloning = false;
 			s_Time = 0;
@@ -62,7 +60,6 @@ namespace UnityEngine
 
 		internal static void Register(GameObject go)
 		{
-			go.m_Order = s_Order++;
 			s_Objects.Add(go);
 		}
 

@@ -103,7 +103,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_Components = new List<Component>();
 		internal bool m_ActiveSelf = true;
 		internal bool m_IsAssetRoot;
-		internal int m_Order;
 		public string tag { get; set; }
 
 		public GameObject() : this("New Game Object")
