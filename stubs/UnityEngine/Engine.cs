@@ -225,7 +225,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(Declared))
 				{
-					if (f.IsInitOnly || f.IsNotSerialized) { continue; }
+					if (f.IsInitOnly) { continue; }
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) { continue; }
 					if (typeof(Delegate).IsAssignableFrom(f.FieldType)) { continue; }
 					yield return f;
@@ -340,12 +340,6 @@ namespace UnityEngine
 						}
 						if (go.transform.m_Parent != null) { go.transform.m_Parent.m_Children.Remove(go.transform); }
 						s_Objects.RemoveAll(o => o.m_Destroyed);
-					}
-					else if (!(obj is Transform) && obj is Component)
-					{
-						Component c = (Component)obj;
-						DestroyComponent(c);
-						c.m_GameObject.m_Components.Remove(c);
 					}
 				}
 			}
@@ -538,10 +532,7 @@ namespace UnityEngine
 			}
 			try
 			{
-				object result = m.Invoke(target, args);
-				IEnumerator routine = result as IEnumerator;
-				if (routine != null && (m.Name == "Start" || m.Name == "OnEnable")) { return StartCoroutine(target, routine); }
-				return result;
+				return m.Invoke(target, args);
 			}
 			catch (TargetInvocationException e)
 			{

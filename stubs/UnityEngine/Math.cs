@@ -49,7 +49,7 @@ namespace UnityEngine
 		public float z;
 		public float w;
 
-		public Quaternion(float x, float y, float z, float w)
+		internal Quaternion(float x, float y, float z, float w)
 		{
 			this.x = x;
 			this.y = y;
@@ -183,7 +183,7 @@ namespace UnityEngine
 			this.a = 1f;
 		}
 
-		public Color(float r, float g, float b, float a)
+		internal Color(float r, float g, float b, float a)
 		{
 			this.r = r;
 			this.g = g;
