@@ -37,10 +37,11 @@ public class AdmobBanner : MonoBehaviour
 
 	/// <summary>
 	/// Builds a new BannerView on every call, including retries and each time the banner is shown
-	/// again, and only the latest view is kept in the field.
+	/// again, and destroys the view it replaces.
 	/// </summary>
 	public void RequestBanner()
 	{
+		DestroyAdmobBanner();
 		
 		string adUnitId = "unused";
 		// Outside test mode the Android unit ID is always used, whatever the platform.
@@ -71,10 +72,11 @@ public class AdmobBanner : MonoBehaviour
 	//バナー削除
     public void DestroyAdmobBanner()
     {
-		// Null only if no banner has been requested yet.
+		// Null when no banner is up.
 		if (bannerView != null) 
     	{
         	bannerView.Destroy();
+        	bannerView = null;
     	}
 	}
 

@@ -38,7 +38,7 @@ public class AdmobRewardedVideo : MonoBehaviour
 			if(m_RetryTimer > 60.0f)
 			{
 				m_OnRetry = false;
-				RequestRewardedVideo();
+				rewardBasedVideo.LoadAd( request, adUnitId );
 			}
 		}
 	}
@@ -46,8 +46,8 @@ public class AdmobRewardedVideo : MonoBehaviour
     //初期化
     public void RequestRewardedVideo()
     {
-        // Handlers are added again on every call to the shared instance, so after retries one
-        // event can run a handler several times.
+        // Handlers are added on every call to the shared instance, so only the start calls this;
+        // the retry loads again with the same request.
         rewardBasedVideo = RewardBasedVideoAd.Instance;         //動画リワード広告インスタンス化
 
         // Called when an ad request has successfully loaded.

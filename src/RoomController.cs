@@ -258,7 +258,8 @@ public class RoomController : MonoBehaviour
 		UnDispBird();
 
 
-		// Resets the steam flag; any steam spawned earlier is not despawned here.
+		// Steam spawned earlier is despawned before InitProc resets its flag.
+		DeleteEffTeaSteam();
 		InitProc();
 		SetItem ();
 		SetCafeGate();

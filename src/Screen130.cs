@@ -125,9 +125,9 @@ public class Screen130 : ScreenController {
 	/// </summary>
 	/// <returns>The left button down.</returns>
 	private IEnumerator CoLeftButtonDown() {
-		// posBak is a Vector3 copy, so restoring it undoes the 0.025 lift exactly.
+		// Taking the 0.025 lift back off undoes it, even after a second press within the 0.05
+		// seconds.
 		Vector3	pos = m_LeftButtonObj.transform.localPosition;
-		Vector3	posBak = pos;
 
 		// Lifts the shelf button 0.025 on local y for 0.05 seconds as press feedback.
 		pos.y += 0.025f;
@@ -136,7 +136,9 @@ public class Screen130 : ScreenController {
 
 		yield return new WaitForSeconds(0.05f);
 
-		m_LeftButtonObj.transform.localPosition = posBak;
+		pos = m_LeftButtonObj.transform.localPosition;
+		pos.y -= 0.025f;
+		m_LeftButtonObj.transform.localPosition = pos;
 	}
 
 	/// <summary>
@@ -174,7 +176,6 @@ public class Screen130 : ScreenController {
 	/// <returns>The right button down.</returns>
 	private IEnumerator CoRightButtonDown() {
 		Vector3	pos = m_RightButtonObj.transform.localPosition;
-		Vector3	posBak = pos;
 		
 		pos.y += 0.025f;
 		
@@ -182,6 +183,8 @@ public class Screen130 : ScreenController {
 		
 		yield return new WaitForSeconds(0.05f);
 		
-		m_RightButtonObj.transform.localPosition = posBak;
+		pos = m_RightButtonObj.transform.localPosition;
+		pos.y -= 0.025f;
+		m_RightButtonObj.transform.localPosition = pos;
 	}
 }

@@ -20,9 +20,15 @@ public class Screen165 : ScreenController {
 
 		m_ShikakeObj.SetActive(true);
 
-		GameObject.FindWithTag("UIController").SendMessage("DispLockImage",true);
-		
-		m_GrpButtonObj.SetActive(true);
+		// Lock image and buttons appear only while SHIKAKE23 is unsolved.
+		if(ApplicationController.eventInfo[Const.Event.SHIKAKE23] == Const.EventInfo.OFF) {
+			GameObject.FindWithTag("UIController").SendMessage("DispLockImage",true);
+			
+			m_GrpButtonObj.SetActive(true);
+		}
+		else {
+			m_GrpButtonObj.SetActive(false);
+		}
 	}
 
 	/// <summary>

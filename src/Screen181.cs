@@ -141,10 +141,9 @@ public class Screen181 : ScreenController {
 
     // ボタンを押し込んだように移動させるコールチン
     private IEnumerator CoButtonDown(int _button) {
-        // Nothing blocks a second press, so a fast press can read the already pushed position and
-        // restore to it.
+        // The button is brought back by the depth it was pushed, so a second press within the
+        // 0.05 seconds does not leave it pushed in.
         Vector3 pos = m_ButtonObj[_button].transform.localPosition;
-        Vector3 posBak  = pos;
 
         // ボタンを押し込むように移動させる
         pos.z += 0.015f;
@@ -153,7 +152,9 @@ public class Screen181 : ScreenController {
         yield return new WaitForSeconds(0.05f);
 
         // ボタンを元に戻す
-        m_ButtonObj[_button].transform.localPosition = posBak;
+        pos = m_ButtonObj[_button].transform.localPosition;
+        pos.z -= 0.015f;
+        m_ButtonObj[_button].transform.localPosition = pos;
     }
 
     // カウントアップする

@@ -9,6 +9,9 @@ public class Screen773 : ScreenController
 	{
 		m_OvenObj = GameObject.FindWithTag("Oven").gameObject;
 
+		// No move until the bread is baked and the screen goes on to 774.
+		ApplicationController.onMoveLock = true;
+
 		base.Start();
 	}
 
@@ -48,6 +51,7 @@ public class Screen773 : ScreenController
 		GameObject.FindWithTag("UIController").SendMessage("SetActiveItemSlot", true);
 
 		//--次のスクリーン774へ移動
+		ApplicationController.onMoveLock = false;
 		GameObject.FindWithTag("PanelWall").SendMessage("OnScreenButton", 774);
 	}
 }

@@ -131,7 +131,8 @@ public class GimmickCTests
 		Assert.Equal(new[] { 2, 4, 5, 1 }, ApplicationController.shikake45Pass);
 		Assert.Contains("events 40 41 42 43 44 45\n", Session.Run("Screen772 OnOKButton", "state"));
 		Assert.Equal("1", Saved(45));
-		Assert.Contains("screen 773", Session.Run("wait 2.2", "state"));
+		Session.ScreenPrefab(773).m_BackScreenNo = 770;
+		Assert.Contains("screen 773", Session.Run("wait 2.2", "PanelWall OnBackButton", "state"));
 		Assert.True(Session.Room("GRP_oven/oven_light").gameObject.activeSelf);
 		Session.Run("wait 3.1");
 		Assert.False(Session.Room("GRP_oven/oven_light").gameObject.activeSelf);

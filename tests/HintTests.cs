@@ -74,6 +74,12 @@ public class HintTests
 		Assert.Contains("Ads: banner failed to load", output);
 		Assert.Contains("Ads: interstitial failed to load", output);
 		Assert.Contains("Ads: rewarded video failed to load", output);
+
+		GoogleMobileAds.Api.AdNetwork.s_Offline = false;
+		Assert.Contains("Ads: rewarded video loaded", Session.Run("wait 60"));
+		output = Session.Run("AdController ShowMovieAds", "wait 0.1");
+		Assert.Single(output.Split('\n'), line => line == "Ads: rewarded video loaded");
+		Assert.Single(output.Split('\n'), line => line == "Ads: banner shown");
 	}
 
 	[Fact]
