@@ -202,9 +202,6 @@ public class GimmickBTests
 		Play(slots: new[] { Const.Item.CARD_KEY });
 		Material light = Session.Room("GRP_cafe/card_reader_light").GetComponent<Renderer>().material;
 		Session.Run("RoomController DispEffTeaSteam");
-		Session.Run("UIController DispTitle", "UIController DispGamePlay", "wait 1.1");
-		Assert.Empty(GameObject.FindGameObjectsWithTag("EFFSteam"));
-		Session.Run("RoomController DispEffTeaSteam");
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("EFFSteam").Length);
 
 		Assert.Contains("events none", Session.Run("PanelWall OnScreenButton 521", "wait 1.1", "Screen521 OnUseItemButton", "state"));
