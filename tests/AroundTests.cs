@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J31-J36: boards, debug captures, the developer page, languages, birds and effects, tap areas.
+// Boards, debug captures, the developer page, languages, birds and effects, tap areas.
 public class AroundTests
 {
 	static readonly string[] StayClips = { "ashiage", "hidarikashige", "jump", "migikashige", "nobi", "sippopuru", "tuibamu", "uekashige" };
@@ -14,7 +14,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J31_BoardsOpenFromTheirMessagesAndTheMemoSavesItsEvent()
+	public void BoardsOpenFromTheirMessagesAndTheMemoSavesItsEvent()
 	{
 		Session.Start(Session.Save());
 		Session.Run("UIController DispGamePlay", "wait 1.1");
@@ -45,7 +45,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J32_DebugCapturesHideTheirPartsForFiveSeconds()
+	public void DebugCapturesHideTheirPartsForFiveSeconds()
 	{
 		Session.Start(Session.Save());
 		Session.Run("wait 0.1");
@@ -90,7 +90,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J33_TheDeveloperButtonOpensTheDeveloperPageAfterItsPunch()
+	public void TheDeveloperButtonOpensTheDeveloperPageAfterItsPunch()
 	{
 		Session.Start(Session.Save());
 		Assert.DoesNotContain("OpenURL", Session.Run("wait 0.1", "BrarodexButton OnBrarodexButton", "BrarodexButton OnBrarodexButton", "wait 0.1"));
@@ -100,7 +100,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J34_AnswersShowJapaneseTextOnlyInJapaneseAndTheClearShowsArabicForArabic()
+	public void AnswersShowJapaneseTextOnlyInJapaneseAndTheClearShowsArabicForArabic()
 	{
 		foreach (int language in new[] { Const.Language.ARABIC, Const.Language.JAPANESE })
 		{
@@ -118,7 +118,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J35_BirdsPlayTheirStayClipsAndAFinishedEffectGoesBackToItsPool()
+	public void BirdsPlayTheirStayClipsAndAFinishedEffectGoesBackToItsPool()
 	{
 		Session.Start(Session.Save(slots: new[] { Const.Item.DRINK }, drink1: Const.DrinkType.Milk, drink2: Const.DrinkType.Ichigo));
 		Session.Run("wait 0.1");
@@ -140,7 +140,7 @@ public class AroundTests
 	}
 
 	[Fact]
-	public void J36_TapAreasShowHalfTransparentOnlyWhenTheSwitchIsSet()
+	public void TapAreasShowHalfTransparentOnlyWhenTheSwitchIsSet()
 	{
 		Session.Start(Session.Save());
 		Transform screens = Session.Get<PanelWall>("PanelWall").m_PanelWallCanvasParent;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J24: the clear screen and the review request; and the sample use-item button.
+// The clear screen and the review request; and the sample use-item button.
 public class ClearTests
 {
 	static void PlayToTheClear()
@@ -11,7 +11,7 @@ public class ClearTests
 	}
 
 	[Fact]
-	public void J24_TheTitleButtonShowsTheInterstitialAndThenTheTitle()
+	public void TheTitleButtonShowsTheInterstitialAndThenTheTitle()
 	{
 		PlayToTheClear();
 		Assert.Contains("ui title off, game off, clear on", Session.Run("state"));
@@ -29,14 +29,14 @@ public class ClearTests
 	}
 
 	[Fact]
-	public void J24_TheReviewButtonOpensTheStorePage()
+	public void TheReviewButtonOpensTheStorePage()
 	{
 		PlayToTheClear();
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=YOUR_APP_ID", Session.Run("ClearButtonObj OnReviewButton", "wait 0.2"));
 	}
 
 	[Fact]
-	public void J24_WithNoTapTheReviewRequestRunsAfterFourSeconds()
+	public void WithNoTapTheReviewRequestRunsAfterFourSeconds()
 	{
 		PlayToTheClear();
 		Assert.DoesNotContain("OpenURL", Session.Run("wait 3.8"));

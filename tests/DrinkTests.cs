@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J18 and J19: the drink bar, pouring, serving on the coasters, the table and the chest.
+// The drink bar, pouring, serving on the coasters, the table and the chest.
 public class DrinkTests
 {
 	static ItemDrink HeldGlass()
@@ -11,7 +11,7 @@ public class DrinkTests
 	}
 
 	[Fact]
-	public void J18_TheDrinkBarFillsTheHeldGlassAndUndoEmptiesIt()
+	public void TheDrinkBarFillsTheHeldGlassAndUndoEmptiesIt()
 	{
 		Session.Start(Session.Save(items: new Dictionary<int, int> { { Const.Item.MILK, Const.ItemInfo.SELECT_ITEM } }, slots: new[] { Const.Item.MILK }));
 		Session.Run("UIController DispGamePlay", "wait 1.1", "ItemController OnItemButton1", "PanelWall OnScreenButton 611", "wait 1.1");
@@ -45,7 +45,7 @@ public class DrinkTests
 	}
 
 	[Fact]
-	public void J19_TheDrinksServedTurnTheTableAndKey2OpensTheChest()
+	public void TheDrinksServedTurnTheTableAndKey2OpensTheChest()
 	{
 		Dictionary<int, int> items = new Dictionary<int, int> { { Const.Item.MILK, Const.ItemInfo.DELETE_ITEM } };
 		Session.Start(Session.Save(events: new[] { 24, 27, 28, 30 }, items: items, slots: new[] { Const.Item.DRINK, Const.Item.KEY2 }));

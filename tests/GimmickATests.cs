@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J6-J10: the plate and rod, shelf A's doors, flap lock and letter box, the clock and the wall
+// The plate and rod, shelf A's doors, flap lock and letter box, the clock and the wall
 // switches; then the rules of the flap lock's five-press window and of the wheels, hands and switches.
 public class GimmickATests
 {
@@ -35,7 +35,7 @@ public class GimmickATests
 	}
 
 	[Fact]
-	public void J6_ThePlateGoesOnShelfAAndTheRodSlidesOutKey1()
+	public void ThePlateGoesOnShelfAAndTheRodSlidesOutKey1()
 	{
 		PlayTo(125, Session.Save(slots: new[] { Const.Item.OSARA, Const.Item.TORI_BO }));
 		Transform plate = Session.Room("GRP_tana_a/set_item_osara");
@@ -71,7 +71,7 @@ public class GimmickATests
 	}
 
 	[Fact]
-	public void J7_ShelfADoorsOpenAndCloseAndTheFlapLockOpens()
+	public void ShelfADoorsOpenAndCloseAndTheFlapLockOpens()
 	{
 		PlayTo(140, Session.Save(events: new[] { 15 }, slots: new[] { Const.Item.SOGANKYO }));
 		Transform door = Session.Room("GRP_tana_a/tana_a_hiraki_R");
@@ -98,7 +98,7 @@ public class GimmickATests
 	}
 
 	[Fact]
-	public void J8_TheLetterBoxOpensOnFOLH()
+	public void TheLetterBoxOpensOnFOLH()
 	{
 		PlayTo(150, Session.Save(events: new[] { 3, 4, 5, 6 }));
 		Transform lid = Session.Room("GRP_tana_a/shikake_hako_A_futa");
@@ -121,7 +121,7 @@ public class GimmickATests
 	}
 
 	[Fact]
-	public void J9_TheClockFaceOpensOn3_10_7AndTheCuckooComesOut()
+	public void TheClockFaceOpensOn3_10_7AndTheCuckooComesOut()
 	{
 		PlayTo(165, Session.Save(events: new[] { 22 }));
 		Transform face = Session.Room("GRP_tokei/GRP_tokei_mojiban");
@@ -146,7 +146,7 @@ public class GimmickATests
 	}
 
 	[Fact]
-	public void J10_TheWallSwitchesRaiseTheBlindAndBirdsFly()
+	public void TheWallSwitchesRaiseTheBlindAndBirdsFly()
 	{
 		PlayTo(171, Session.Save(events: new[] { 8 }));
 		Transform blind = Session.Room("blind");

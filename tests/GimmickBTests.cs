@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J11-J17: the flower parts, the counter drawer, the till, the breads, the birds, shelf B and the
+// The flower parts, the counter drawer, the till, the breads, the birds, shelf B and the
 // cafe gate; then the till's eight digits and the wrap of the dials.
 public class GimmickBTests
 {
@@ -54,7 +54,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J11_BothFlowerPartsOpenTheKitchenDoor()
+	public void BothFlowerPartsOpenTheKitchenDoor()
 	{
 		Play(slots: new[] { Const.Item.HANA_PARTS1, Const.Item.HANA_PARTS2 });
 		string output = Session.Run("PanelWall OnScreenButton 175", "wait 1.1", "Screen175 OnUseItemButton", "state");
@@ -80,7 +80,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J12_TheMarksOpenTheCounterDrawerAnd180ClosesIt()
+	public void TheMarksOpenTheCounterDrawerAnd180ClosesIt()
 	{
 		Play(events: new[] { Const.Event.SHIKAKE11 });
 		Assert.Contains("Sound: play LockKeySound", Session.Run("PanelWall OnScreenButton 181", "wait 1.1", "Screen181 OnOKButton"));
@@ -99,7 +99,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J13_TheTillOpensOn1060AndGivesTheLastKey()
+	public void TheTillOpensOn1060AndGivesTheLastKey()
 	{
 		Play(events: new[] { 48, 49, 50, 51 });
 		Session.Run("PanelWall OnScreenButton 185", "wait 1.1");
@@ -122,7 +122,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J14_EachBreadUsedOnItsShelfTurnsItsPriceTag()
+	public void EachBreadUsedOnItsShelfTurnsItsPriceTag()
 	{
 		Play(slots: new[] { Const.Item.PAN1, Const.Item.PAN2, Const.Item.PAN3, Const.Item.PAN4 });
 		Quaternion off = Quaternion.Euler(new Vector3(270f, 180f, 180f));
@@ -150,7 +150,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J15_TheBinocularsShowFiveBirdsFrom300And211()
+	public void TheBinocularsShowFiveBirdsFrom300And211()
 	{
 		Play(events: new[] { Const.Event.SHIKAKE10 }, slots: new[] { Const.Item.SOGANKYO });
 		Assert.Contains("screen 211", Session.Run("PanelWall OnScreenButton 300", "wait 1.1", "Screen300 OnScreen211Button", "wait 1.1", "state"));
@@ -166,7 +166,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J16_ShelfBDoorsKeyDrawerAndBox()
+	public void ShelfBDoorsKeyDrawerAndBox()
 	{
 		Play(events: new[] { Const.Event.SHIKAKE13 }, slots: new[] { Const.Item.KEY1 });
 		Session.Run("PanelWall OnScreenButton 420", "wait 1.1");
@@ -197,7 +197,7 @@ public class GimmickBTests
 	}
 
 	[Fact]
-	public void J17_TheCardKeyOpensTheCafeGateAnd520EndsTheSteam()
+	public void TheCardKeyOpensTheCafeGateAnd520EndsTheSteam()
 	{
 		Play(slots: new[] { Const.Item.CARD_KEY });
 		Material light = Session.Room("GRP_cafe/card_reader_light").GetComponent<Renderer>().material;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J20-J23: the blackboard, the sink door and the fridge, the oven, and the escape; then the rules
+// The blackboard, the sink door and the fridge, the oven, and the escape; then the rules
 // of the door pad and of the symbol and dial wraps.
 public class GimmickCTests
 {
@@ -44,7 +44,7 @@ public class GimmickCTests
 	}
 
 	[Fact]
-	public void J20_TheEraserWipesTheBlackboard()
+	public void TheEraserWipesTheBlackboard()
 	{
 		Session.Start(Session.Save(slots: new[] { Const.Item.KOKUBAN_KESHI }));
 		Session.Run(Play(725));
@@ -69,7 +69,7 @@ public class GimmickCTests
 	}
 
 	[Fact]
-	public void J21_TheSinkDoorSlidesAndTheFridgeDoorsOpenToTheirSymbols()
+	public void TheSinkDoorSlidesAndTheFridgeDoorsOpenToTheirSymbols()
 	{
 		Session.Start(Session.Save(events: new[] { 20, 33, 34, 35, 36 }));
 		Session.Run(Play(726));
@@ -107,7 +107,7 @@ public class GimmickCTests
 	}
 
 	[Fact]
-	public void J22_TheOvenBakesTheDoughIntoFourBreads()
+	public void TheOvenBakesTheDoughIntoFourBreads()
 	{
 		Session.Start(Session.Save(events: new[] { 41, 42, 43, 44 }, slots: new[] { Const.Item.PAN_YAKUMAE, Const.Item.MITON }));
 		Session.Run(Play(771));
@@ -151,7 +151,7 @@ public class GimmickCTests
 	}
 
 	[Fact]
-	public void J23_TheLastKeyAndTheDoorCodeOpenTheDoorsToTheClear()
+	public void TheLastKeyAndTheDoorCodeOpenTheDoorsToTheClear()
 	{
 		Session.Start(Session.Save(events: new[] { 57 }, slots: new[] { Const.Item.LAST_KEY }));
 		Session.Run(Play(330));

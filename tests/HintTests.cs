@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J25-J27: hints and answers through rewarded ads, and the rules of the hint board.
+// Hints and answers through rewarded ads, and the rules of the hint board.
 public class HintTests
 {
 	static readonly Quaternion Shut = Quaternion.Euler(new Vector3(-90f, 0f, 0f));
@@ -16,7 +16,7 @@ public class HintTests
 	}
 
 	[Fact]
-	public void J25_TheHintOfTheFirstUnsolvedPuzzleOpensAfterTheAd()
+	public void TheHintOfTheFirstUnsolvedPuzzleOpensAfterTheAd()
 	{
 		Transform door = PlayToTheHint();
 		Assert.Equal(7, ApplicationController.hintNo);
@@ -41,7 +41,7 @@ public class HintTests
 	}
 
 	[Fact]
-	public void J26_TheAnswerOfThatHintOpensAndTheHintBoardCloses()
+	public void TheAnswerOfThatHintOpensAndTheHintBoardCloses()
 	{
 		Transform door = PlayToTheHint();
 		Assert.Contains("boards HintBoard, WatchAdsAnswerBoard", Session.Run("Hint7 OnAnserButton", "wait 0.2", "state"));
@@ -63,7 +63,7 @@ public class HintTests
 	}
 
 	[Fact]
-	public void J27_OfflineTheErrorBoardOpensAndEachAdAsksAgainAfterAMinute()
+	public void OfflineTheErrorBoardOpensAndEachAdAsksAgainAfterAMinute()
 	{
 		string output = Session.Start(Session.Save(), "--offline") + Session.Run("wait 0.1");
 		Assert.Contains("Ads: rewarded video failed to load", output);

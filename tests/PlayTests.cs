@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// J4 and J5: moving between screens, and taking, selecting and zooming items.
+// Moving between screens, and taking, selecting and zooming items.
 public class PlayTests
 {
 	[Fact]
-	public void J4_MovesFollowTheScreensTargets()
+	public void MovesFollowTheScreensTargets()
 	{
 		Session.Start(Session.Save());
 		ScreenController home = Session.ScreenPrefab(100);
@@ -39,7 +39,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void J5_ItemsFillSlotsAndZoom()
+	public void ItemsFillSlotsAndZoom()
 	{
 		Session.Start(Session.Save());
 		Session.Run("UIController DispGamePlay", "wait 1.1");

@@ -2,11 +2,11 @@ using System.Linq;
 using System.Reflection;
 using Xunit;
 
-// J29 and J30: sound effects and music.
+// Sound effects and music.
 public class SoundTests
 {
 	[Fact]
-	public void J29_EachSoundMessagePlaysItsOwnClip()
+	public void EachSoundMessagePlaysItsOwnClip()
 	{
 		Session.Start(Session.Save());
 		Session.Run("wait 0.1");
@@ -20,7 +20,7 @@ public class SoundTests
 	}
 
 	[Fact]
-	public void J30_MusicPlaysInPlayAndStopsOnTheTitleAndDuringFullScreenAds()
+	public void MusicPlaysInPlayAndStopsOnTheTitleAndDuringFullScreenAds()
 	{
 		Session.Start(Session.Save());
 		Assert.Contains("music playing", Session.Run("UIController DispGamePlay", "wait 1.1", "state"));

@@ -3,11 +3,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J1-J3 and J28: the start, the screen shapes, play and the save; and the rules they rest on.
+// The start, the screen shapes, play and the save; and the rules they rest on.
 public class StartTests
 {
 	[Fact]
-	public void J1_StartsOnTheTitleWithTheSaveLoaded()
+	public void StartsOnTheTitleWithTheSaveLoaded()
 	{
 		string output = Session.Start(Session.Save(events: new[] { 9 }, language: Const.Language.JAPANESE));
 
@@ -26,7 +26,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J2_ThreeByFourMovesTheButtons()
+	public void ThreeByFourMovesTheButtons()
 	{
 		Session.Start(null, "--screen", "1536x2048");
 		UIController ui = Session.Get<UIController>("UIController");
@@ -46,7 +46,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J2_NineByNineteenUsesItsFieldOfView()
+	public void NineByNineteenUsesItsFieldOfView()
 	{
 		Session.Start(null, "--screen", "1080x2280");
 		UIController ui = Session.Get<UIController>("UIController");
@@ -62,7 +62,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J3_PlaySetsTheRoomFromTheSave()
+	public void PlaySetsTheRoomFromTheSave()
 	{
 		Dictionary<int, int> items = new Dictionary<int, int> { { Const.Item.KEY1, Const.ItemInfo.SELECT_ITEM }, { Const.Item.OSARA, Const.ItemInfo.ZOOM_ITEM } };
 		Session.Start(Session.Save(events: new[] { 9, 17 }, items: items, slots: new[] { Const.Item.KEY1, Const.Item.OSARA }));
@@ -82,7 +82,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J3_WithNoSaveANewGameStartsAndIsSaved()
+	public void WithNoSaveANewGameStartsAndIsSaved()
 	{
 		Session.Start(null);
 		Assert.Null(Session.Value("SaveGameOn"));
@@ -122,7 +122,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J28_WhatARunChangesIsThereAtTheNextStart()
+	public void WhatARunChangesIsThereAtTheNextStart()
 	{
 		Session.Start(Session.Save(slots: new[] { Const.Item.DRINK }));
 		Session.Run("UIController DispGamePlay", "wait 1.1", "PanelWall OnScreenButton 613", "wait 2.1", "ItemController GetItem 8", "ZoomItemBoard OnCloseButton", "wait 0.3",
