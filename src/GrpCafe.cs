@@ -380,7 +380,7 @@ public class GrpCafe : MonoBehaviour {
 		// ドリンクデータ初期化
 		ApplicationController.drinkType1 = Const.DrinkType.None;
 		ApplicationController.drinkType2 = Const.DrinkType.None;
-		ApplicationController.drinkTopping = Const.DrinkType.None;
+		ApplicationController.drinkTopping = Const.ToppingType.None;
 		PlayerPrefs.SetInt(Const.PlayerPrefsKey.DrinkType1, ApplicationController.drinkType1);
 		PlayerPrefs.SetInt(Const.PlayerPrefsKey.DrinkType2, ApplicationController.drinkType2);
 		PlayerPrefs.SetInt(Const.PlayerPrefsKey.DrinkTopping, ApplicationController.drinkTopping);
@@ -439,7 +439,7 @@ public class GrpCafe : MonoBehaviour {
 		m_GrpDrinkObj.transform.localPosition = new Vector3(-6.684f ,1.537f, -5.935f);
 
 		// ドリンクデータ初期化
-		ApplicationController.drinkTopping = Const.DrinkType.None;
+		ApplicationController.drinkTopping = Const.ToppingType.None;
 		PlayerPrefs.SetInt(Const.PlayerPrefsKey.DrinkTopping, ApplicationController.drinkTopping);
 		PlayerPrefs.Save();
 

@@ -26,7 +26,7 @@ public class HintDrink : MonoBehaviour {
 				GrpCafe cafeObj = GameObject.FindWithTag("Cafe").GetComponent<GrpCafe>();
 				Material juiceMaterial = cafeObj.SetJuiceType("harf", _info);
 				
-				(m_DrinkGlassJuiceHarfObj.GetComponent<MeshRenderer>() as MeshRenderer).material = juiceMaterial;
+				m_DrinkGlassJuiceHarfObj.GetComponent<MeshRenderer>().material = juiceMaterial;
 			}
 		} else {
 			m_DrinkGlassJuiceObj.SetActive(true);
@@ -34,7 +34,7 @@ public class HintDrink : MonoBehaviour {
 			GrpCafe cafeObj = GameObject.FindWithTag("Cafe").GetComponent<GrpCafe>();
 			Material juiceMaterial = cafeObj.SetJuiceType("full", _info);
 			
-			(m_DrinkGlassJuiceObj.GetComponent<MeshRenderer>() as MeshRenderer).material = juiceMaterial;
+			m_DrinkGlassJuiceObj.GetComponent<MeshRenderer>().material = juiceMaterial;
 		}
 
 		// Each topping model is set on or off on every call, so at most one stays visible and an

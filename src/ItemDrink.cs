@@ -35,7 +35,7 @@ public class ItemDrink : MonoBehaviour {
 				GrpCafe cafeObj = GameObject.FindWithTag("Cafe").GetComponent<GrpCafe>();
 				Material juiceMaterial = cafeObj.SetJuiceType("harf", info);
 				
-				(m_DrinkGlassJuiceHarfObj.GetComponent<MeshRenderer>() as MeshRenderer).material = juiceMaterial;
+				m_DrinkGlassJuiceHarfObj.GetComponent<MeshRenderer>().material = juiceMaterial;
 			}
 		} else {
 			m_DrinkGlassJuiceObj.SetActive(true);
@@ -44,7 +44,7 @@ public class ItemDrink : MonoBehaviour {
 			GrpCafe cafeObj = GameObject.FindWithTag("Cafe").GetComponent<GrpCafe>();
 			Material juiceMaterial = cafeObj.SetJuiceType("full", info);
 			
-			(m_DrinkGlassJuiceObj.GetComponent<MeshRenderer>() as MeshRenderer).material = juiceMaterial;
+			m_DrinkGlassJuiceObj.GetComponent<MeshRenderer>().material = juiceMaterial;
 		}
 
 		m_DrinkGlassCherryObj.SetActive(ApplicationController.drinkTopping == Const.ToppingType.Cherry);

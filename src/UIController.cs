@@ -219,9 +219,8 @@ public class UIController : MonoBehaviour
 		m_GameButtonGroupObj.SetActive(true);
 		foreach (Transform _child in m_PanelWallCanvasObj.gameObject.transform)
 		{
-			GameObject obj = _child.gameObject;
 			//アイテムのロック処理
-			foreach (Transform lockObj in obj.gameObject.transform)
+			foreach (Transform lockObj in _child)
 			{
 				lockObj.gameObject.SetActive(true);
 			}
@@ -237,9 +236,8 @@ public class UIController : MonoBehaviour
 		m_GameButtonGroupObj.SetActive(false);
 		foreach (Transform _child in m_PanelWallCanvasObj.gameObject.transform)
 		{
-			GameObject obj = _child.gameObject;
 			//アイテムのロック処理
-			foreach (Transform lockObj in obj.gameObject.transform)
+			foreach (Transform lockObj in _child)
 			{
 				lockObj.gameObject.SetActive(false);
 			}
