@@ -359,7 +359,7 @@ public class GrpTanaB : MonoBehaviour
         (m_AnimOpenKey1Obj.transform.DOLocalRotate(new Vector3(0f, 0f, 0f), 0.5f)
           .OnComplete(() => {
                 //2秒待って消す
-                 StartCoroutine("UnDispLastKey");
+                 StartCoroutine("UnDispKey1");
                  // The callback fires at once, while the key stays visible for 2 more seconds.
                  callback();
           })
@@ -370,7 +370,7 @@ public class GrpTanaB : MonoBehaviour
     /// Hides the key after a 2 s wait; it is started by name, so renaming it breaks the call
     /// silently.
     /// </summary>
-    private IEnumerator UnDispLastKey() {
+    private IEnumerator UnDispKey1() {
         yield return new WaitForSeconds(2f);
          m_AnimOpenKey1Obj.SetActive(false);
     }

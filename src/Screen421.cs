@@ -119,21 +119,21 @@ public class Screen421 : ScreenController
 
 		// Writes the digit back to shared state first, so the label and the saved code never
 		// differ.
-		ApplicationController.shikake14Pass[_buttonNo] = CountUpButtonNo( ApplicationController.shikake14Pass[_buttonNo] );
+		ApplicationController.shikake14Pass[_buttonNo] = CountUpProc( ApplicationController.shikake14Pass[_buttonNo] );
 		m_Text[_buttonNo].text = ApplicationController.shikake14Pass[_buttonNo].ToString();
 	}
 
 	// カウントアップ
-	int CountUpButtonNo( int _buttonNo )
+	int CountUpProc( int _count )
 	{
 		// Wraps 9 back to 0, e.g. 9 becomes 0 and 3 becomes 4.
-		_buttonNo ++;
-		if( _buttonNo > 9 )
+		_count ++;
+		if( _count > 9 )
 		{
-			_buttonNo = 0;
+			_count = 0;
 		}
 
-		return _buttonNo;
+		return _count;
 	}
 
 	// ボタン２をクリックしたとき

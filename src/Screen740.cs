@@ -94,15 +94,15 @@ public class Screen740 : ScreenController {
 
 		GameObject.FindWithTag("AudioMixerController").SendMessage("PlayButtonTapSound");
 		// Each tap steps this slot through 0, 1, 2, 3 and then back to 0.
-		ApplicationController.shikake21Pass[_buttonNo] = CountUpButtonNo(ApplicationController.shikake21Pass[_buttonNo]);
+		ApplicationController.shikake21Pass[_buttonNo] = CountUpProc(ApplicationController.shikake21Pass[_buttonNo]);
 		m_ZukeiImage[_buttonNo].sprite = m_ZukeiSprite[ApplicationController.shikake21Pass[_buttonNo]];
 	}
 
-	private int CountUpButtonNo(int _buttonNo) {
-		_buttonNo++;
+	private int CountUpProc(int _count) {
+		_count++;
 		// A value of 3 wraps to 0, which keeps the sprite index in range.
-		if (_buttonNo > 3) { _buttonNo = 0; }
-		return _buttonNo;
+		if (_count > 3) { _count = 0; }
+		return _count;
 	}
 	
 	// 図形ボタン2押下時の処理
